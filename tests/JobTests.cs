@@ -4,29 +4,100 @@ using Xunit;
 
 namespace DataOperations.Tests
 {
-    // Each test starts the app as the phone does. Tests in one class run one after another,
-    // so they never share Application.Current at the same time.
+    // Tests of one class run one at a time, so they never share Application.Current.
     public class JobTests
     {
+        const string AllInFileOrder = ": THE SHAWSHANK REDEMPTION, INCEPTION, THE KING'S SPEECH, THE HANGOVER, GLADIATOR, THE DARK KNIGHT RISES";
+
         static MainPage Start(App app)
         {
             app.RootFrame.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
             return (MainPage)app.RootFrame.Content;
         }
 
-        static string[] Titles(MainPage page)
+        static string[] Shown(MainPage page)
         {
-            return page.RadJumpList1.Groups.SelectMany(group => group).Cast<Movie>().Select(movie => movie.Title).ToArray();
+            return page.RadJumpList1.Groups
+                .Select(group => group.Key + ": " + string.Join(", ", group.Cast<Movie>().Select(movie => movie.Title))).ToArray();
         }
 
         [Fact]
         public void StartShowsTheMoviesOfTheFile()
         {
+            Assert.Equal(new[] { AllInFileOrder }, Shown(Start(new App())));
+        }
+
+        [Fact]
+        public void SortOrdersByThePickedPropertyAndNoneLeavesFileOrder()
+        {
             MainPage page = Start(new App());
 
-            Assert.Equal(new[] { "THE SHAWSHANK REDEMPTION", "INCEPTION", "THE KING'S SPEECH", "THE HANGOVER",
-                "GLADIATOR", "THE DARK KNIGHT RISES" }, Titles(page));
-            Assert.Null(page.RadJumpList1.Groups.Single().Key);
+            page.SortListPicker.SelectedIndex = 1;
+            Assert.Equal(new[] { ": THE SHAWSHANK REDEMPTION, GLADIATOR, THE HANGOVER, INCEPTION, THE KING'S SPEECH, THE DARK KNIGHT RISES" }, Shown(page));
+
+            page.SortListPicker.SelectedIndex = -1;
+            Assert.Equal(new[] { AllInFileOrder }, Shown(page));
+        }
+
+        [Fact]
+        public void FilterKeepsYearsAfter2009OrRatingsAbove45()
+        {
+            MainPage page = Start(new App());
+
+            page.FilterListPicker.SelectedIndex = 1;
+            Assert.Equal(new[] { ": INCEPTION, THE KING'S SPEECH, THE DARK KNIGHT RISES" }, Shown(page));
+            Assert.Equal("Images/filter.png", page.FilterImage.Source.UriSource.OriginalString);
+
+            page.FilterListPicker.SelectedIndex = 2;
+            Assert.Equal(new[] { ": THE SHAWSHANK REDEMPTION, THE KING'S SPEECH" }, Shown(page));
+
+            page.FilterListPicker.SelectedIndex = 0;
+            Assert.Equal(new[] { AllInFileOrder }, Shown(page));
+            Assert.Equal("Images/no-filter.png", page.FilterImage.Source.UriSource.OriginalString);
+        }
+
+        [Fact]
+        public void GroupShowsAGroupPerGenreAndItemZeroNone()
+        {
+            MainPage page = Start(new App());
+
+            page.GroupListPicker.SelectedIndex = 1;
+            Assert.Equal(new[] { "Action: INCEPTION, GLADIATOR, THE DARK KNIGHT RISES", "Comedy: THE HANGOVER",
+                "Drama: THE SHAWSHANK REDEMPTION, THE KING'S SPEECH" }, Shown(page));
+            Assert.Equal("Images/groupped.png", page.GroupImage.Source.UriSource.OriginalString);
+
+            page.GroupListPicker.SelectedIndex = 0;
+            Assert.Equal(new[] { AllInFileOrder }, Shown(page));
+            Assert.Equal("Images/ungroupped.png", page.GroupImage.Source.UriSource.OriginalString);
+        }
+
+        [Fact]
+        public void TappingAnImageOpensItsPicker()
+        {
+            MainPage page = Start(new App());
+
+            page.SortImage.RaiseMouseLeftButtonDown();
+            page.FilterImage.RaiseMouseLeftButtonDown();
+            page.GroupImage.RaiseMouseLeftButtonDown();
+
+            Assert.True(page.SortListPicker.IsExpanded);
+            Assert.True(page.FilterListPicker.IsExpanded);
+            Assert.True(page.GroupListPicker.IsExpanded);
+        }
+
+        [Fact]
+        public void RootVisualIsSetOnlyOnceANavigationCompletes()
+        {
+            App app = new App();
+            int failed = 0;
+            app.RootFrame.NavigationFailed += (sender, e) => failed++;
+
+            app.RootFrame.Navigate(new Uri("/NoSuchPage.xaml", UriKind.Relative));
+            Assert.Equal(1, failed);
+            Assert.Null(app.RootVisual);
+
+            Start(app);
+            Assert.Same(app.RootFrame, app.RootVisual);
         }
     }
 }
