@@ -15,7 +15,7 @@ namespace Microsoft.Phone.Controls
         public event EventHandler<NavigationFailedEventArgs> NavigationFailed;
 
         // "/Name.xaml" opens the page class Name in the app's namespace.
-        public bool Navigate(Uri source)
+        public void Navigate(Uri source)
         {
             Type app = Application.Current.GetType();
             Type type = app.Assembly.GetType(app.Namespace + "." + Path.GetFileNameWithoutExtension(source.OriginalString));
@@ -23,14 +23,13 @@ namespace Microsoft.Phone.Controls
             {
                 if (NavigationFailed != null)
                     NavigationFailed(this, new NavigationFailedEventArgs());
-                return false;
+                return;
             }
             PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(type);
             Content = page;
             if (Navigated != null)
                 Navigated(this, new NavigationEventArgs());
             page.RaiseLoaded();
-            return true;
         }
     }
 }
