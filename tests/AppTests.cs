@@ -5,7 +5,7 @@ using Xunit;
 namespace DataOperations.Tests
 {
     // Tests of one class run one at a time, so they never share Application.Current.
-    public class JobTests
+    public class AppTests
     {
         const string AllInFileOrder = ": THE SHAWSHANK REDEMPTION, INCEPTION, THE KING'S SPEECH, THE HANGOVER, GLADIATOR, THE DARK KNIGHT RISES";
 
