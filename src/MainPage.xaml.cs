@@ -42,11 +42,7 @@ namespace DataOperations
             using (XmlReader reader = XmlReader.Create("NetFlixTop50.xml"))
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<Movie>));
-                // If the result is not a List<Movie>, the cast gives null and the list shows
-                // nothing.
-                List<Movie> movies = xmlSerializer.Deserialize(reader) as List<Movie>;  
-
-                DataContext = movies;
+                DataContext = xmlSerializer.Deserialize(reader);
             
             }
 
