@@ -39,9 +39,8 @@ namespace DataOperations
                 {
                     byte[] bytes = System.Convert.FromBase64String(base64Image);
                   
-                       BitmapImage image = new BitmapImage();
-                       image.SetSource(new System.IO.MemoryStream(bytes));
-                       bitmap = image;
+                       bitmap = new BitmapImage();
+                       bitmap.SetSource(new System.IO.MemoryStream(bytes));
                 }
 
                 return bitmap; 
