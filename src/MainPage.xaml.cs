@@ -61,7 +61,8 @@ namespace DataOperations
             
             PropertySortDescriptor descriptor = new PropertySortDescriptor();
             // The picked text is used as a Movie property name, so picker items must match
-            // property names. Values are compared as text, so "10h 0min" sorts before "2h 3min".
+            // property names. Values are compared as text; Duration pads its minutes, so
+            // durations under ten hours sort by length.
             descriptor.PropertyName = SortListPicker.SelectedItem as string;
             descriptor.SortMode = ListSortMode.Ascending;
 

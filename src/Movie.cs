@@ -55,11 +55,12 @@ namespace DataOperations
                 if (!durationFormatted)
                 {
                     // "N/A" is returned unchanged. Any other value must be whole seconds or
-                    // int.Parse throws; for example 7380 becomes "2h 3min".
+                    // int.Parse throws; for example 7380 becomes "2h 03min". The minutes have two
+                    // digits so that, as text, durations under ten hours sort by length.
                     if (duration != "N/A")
                     {
                         var timeSpan = TimeSpan.FromSeconds(int.Parse(duration));
-                        duration = String.Format("{0}h {1}min", timeSpan.Hours, timeSpan.Minutes);
+                        duration = String.Format("{0}h {1:00}min", timeSpan.Hours, timeSpan.Minutes);
                         durationFormatted = true;
                     }
                     else

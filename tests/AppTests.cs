@@ -35,6 +35,9 @@ namespace DataOperations.Tests
             page.SortListPicker.SelectedIndex = 1;
             Assert.Equal(new[] { ": THE SHAWSHANK REDEMPTION, GLADIATOR, THE HANGOVER, INCEPTION, THE KING'S SPEECH, THE DARK KNIGHT RISES" }, Shown(page));
 
+            page.SortListPicker.SelectedIndex = 3;
+            Assert.Equal(new[] { ": THE HANGOVER, THE KING'S SPEECH, THE SHAWSHANK REDEMPTION, INCEPTION, THE DARK KNIGHT RISES, GLADIATOR" }, Shown(page));
+
             page.SortListPicker.SelectedIndex = -1;
             Assert.Equal(new[] { AllInFileOrder }, Shown(page));
         }

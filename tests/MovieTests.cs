@@ -9,10 +9,10 @@ namespace DataOperations.Tests
         {
             Movie movie = new Movie { Title = "Inception", Year = "2010", Rating = "4.4", Duration = "7380" };
 
-            Assert.Equal("2h 3min", movie.Duration);
+            Assert.Equal("2h 03min", movie.Duration);
             Assert.Equal("INCEPTION", movie.Title);
             // Read again through Summary, the formatted duration is not parsed a second time.
-            Assert.Equal("4.4 - 2010 - 2h 3min ", movie.Summary);
+            Assert.Equal("4.4 - 2010 - 2h 03min ", movie.Summary);
             Assert.Equal("N/A", new Movie { Duration = "N/A" }.Duration);
         }
 
