@@ -88,11 +88,12 @@ namespace DataOperations
                     {
                         // SelectedIndex is read each time the predicate runs. Index 1 keeps years
                         // after 2009, and any other index keeps ratings above 4.5. Both fields
-                        // must parse as numbers or double.Parse throws.
+                        // must parse as numbers or double.Parse throws. The rating is read with a
+                        // point for decimals, as the list writes it, whatever the phone's region.
                         if (FilterListPicker.SelectedIndex == 1)
                             return double.Parse(movie.Year) > 2009;
                         else
-                            return double.Parse(movie.Rating) > 4.5;
+                            return double.Parse(movie.Rating, System.Globalization.CultureInfo.InvariantCulture) > 4.5;
                        
                 
                     });

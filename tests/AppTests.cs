@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -45,6 +46,8 @@ namespace DataOperations.Tests
         [Fact]
         public void FilterKeepsYearsAfter2009OrRatingsAbove45()
         {
+            // A phone whose region writes decimals with a comma.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             MainPage page = Start(new App());
 
             page.FilterListPicker.SelectedIndex = 1;
